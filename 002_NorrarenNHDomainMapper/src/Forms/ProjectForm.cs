@@ -10,17 +10,12 @@ using System.Reflection;
 
 using Norraren.NHDomainMapper.Core;
 using Norraren.NHDomainMapper.DatabaseProvider;
-using Norraren.NHDomainMapper.Reflection;
 using Norraren.NHDomainMapper.Forms;
-using Norraren.NHDomainMapper.Forms.MappingElementForms;
-using Norraren.NHDomainMapper.Forms.Elements;
 using Norraren.NHDomainMapper.Core.Element;
 using Norraren.NHDomainMapper.UI;
-using Norraren.NHDomainMapper.AdvancedAction;
 using Norraren.NHDomainMapper.Rendering.Renderers;
 using Norraren.NHDomainMapper.ExtendedNodes;
 using Norraren.NHDomainMapper.Persister;
-using Norraren.NHDomainMapper.Wizards;
 
 namespace Norraren.NHDomainMapper.Forms
 {
@@ -1304,7 +1299,7 @@ namespace Norraren.NHDomainMapper.Forms
         /// </summary>
         private void BindProject()
         {
-            TreeDomainFiller.Project(this.Project, this.ClassTreeView);
+            TreeDomainFiller.Project(this.Project, this.ClassTreeView, this.showOnlyCheckedToolStripMenuItem.Checked);
         }
 
         #endregion

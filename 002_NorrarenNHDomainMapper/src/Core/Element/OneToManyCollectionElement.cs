@@ -275,5 +275,22 @@ namespace Norraren.NHDomainMapper.Core.Element
                 return AssociatedMember.MemberType;
             }
         }
+        /// <summary>
+        /// Type of the items of the mapped member's collection type: the element type of an array,
+        /// else its first generic argument; null when neither is known.
+        /// </summary>
+        [XmlIgnore()]
+        public Type ItemType
+        {
+            get
+            {
+                if (AssociatedType == null)
+                    return null;
+                if (AssociatedType.IsArray)
+                    return AssociatedType.GetElementType();
+                Type[] arguments = AssociatedType.GetGenericArguments();
+                return arguments.Length > 0 ? arguments[0] : null;
+            }
+        }
     }
 }

@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+using SteepValley.Windows.Forms;
+using Norraren.NHDomainMapper.TaskBox;
+using Norraren.NHDomainMapper.Core.Interface;
+
+namespace Norraren.NHDomainMapper.Core.Element
+{
+    /// <summary>
+    /// Property mapped to a column.
+    /// </summary>
+    public class PropertyElement : MemberElementBase, IColumn
+    {
+        // Fields
+        private string _column;
+
+        #region Constructor
+        /// <summary>
+        /// Initialize a new instance of <see cref="PropertyElement"/>. Use for XML serialization.
+        /// </summary>
+        private PropertyElement() : base("") { /* Empty for XMLSerializer. */ }
+        /// <summary>
+        /// Initialize a new instance of <see cref="PropertyElement"/> with a specific name.
+        /// </summary>
+        /// <param name="name">Name of the mapped member.</param>
+        public PropertyElement(string name) : base(name) { /* Empty */ }
+        #endregion
+
+        /// <summary>
+        /// Show the <see cref="PropertyElement"/> attributes setup tasks.
+        /// </summary>
+        /// <param name="panel">Panel to show <see cref="PropertyElement"/> setup tasks.</param>
+        /// <param name="caption"><see cref="XPCaption"/> to show selected element name.</param>
+        /// <param name="project">Selected project.</param>
+        public override void ShowElement(SplitterPanel panel, XPCaption caption, ProjectDefinition project)
+        {
+            caption.Text = string.Format("{0} ({1})", "Property", this.Name);
+            panel.Controls.Clear();
+            ColumnTaskbox columnTaskbox = new ColumnTaskbox(project, this);
+            panel.Controls.Add(columnTaskbox);
+        }
+
+        /// <summary>
+        /// Column the property is mapped to.
+        /// </summary>
+        public string Column
+        {
+            get { return _column; }
+            set { _column = value; }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Norraren.NHDomainMapper.Core.Interface
+{
+    /// <summary>
+    /// Operations cascaded from parent to associated objects.
+    /// </summary>
+    public interface ICascadeBehaviour
+    {
+        /// <summary>
+        /// Cascade behaviour.
+        /// </summary>
+        string CascadeBehaviour { get; set; }
+    }
+}
