@@ -1135,10 +1135,10 @@ namespace Norraren.NHDomainMapper.Forms
 
         private void addAssembliesMenuItem_Click(object sender, EventArgs e)
         {
-            // The dialog result is not checked. Blank entries in FileNames are skipped, and every
-            // listed file is loaded and added before the tree is rebuilt once.
-            openAssemblyFileDialog.ShowDialog();
-            string[] filenames = openAssemblyFileDialog.FileNames;
+            // A cancelled dialog adds nothing, though FileNames still holds the last choice. Blank
+            // entries are skipped, and every listed file is loaded and added before the tree is
+            // rebuilt once.
+            string[] filenames = openAssemblyFileDialog.ShowDialog() == DialogResult.OK ? openAssemblyFileDialog.FileNames : new string[0];
 
             foreach (string filename in filenames)
             {
@@ -1212,8 +1212,8 @@ namespace Norraren.NHDomainMapper.Forms
                 saveProjectDialog.AddExtension = true;
                 saveProjectDialog.DefaultExt = "map";
                 saveProjectDialog.Filter = "Project Mapping File (*.map)|*.map|All files (*.*)|*.*";
-                saveProjectDialog.ShowDialog();
-                string filename = saveProjectDialog.FileName;
+                // A cancelled dialog keeps the last FileName, so it counts as no file chosen.
+                string filename = saveProjectDialog.ShowDialog() == DialogResult.OK ? saveProjectDialog.FileName : string.Empty;
 
                 // A blank name means no file was chosen, and nothing is written.
                 if (filename.Trim() != string.Empty)
