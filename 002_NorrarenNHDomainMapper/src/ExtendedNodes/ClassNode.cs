@@ -1,5 +1,3 @@
-using System.Drawing;
-using System.Windows.Forms;
 using Norraren.NHDomainMapper.Core;
 
 namespace Norraren.NHDomainMapper.ExtendedNodes
@@ -7,16 +5,12 @@ namespace Norraren.NHDomainMapper.ExtendedNodes
     /// <summary>
     /// Tree node that shows a <see cref="ClassDefinition"/>, mapped or not.
     /// </summary>
-    public class ClassNode : TreeNode
+    public class ClassNode : MappableNode
     {
         #region Constants
 
         /// <summary>
-        /// Image of a mapped class.
-        /// </summary>
-        public const int MAPPED_IMAGE = 4;
-        /// <summary>
-        /// Image of an unmapped class, the one deleting its element restores.
+        /// Image of an unmapped class.
         /// </summary>
         public const int UNMAPPED_IMAGE = 8;
 
@@ -24,18 +18,10 @@ namespace Norraren.NHDomainMapper.ExtendedNodes
 
         #region Constructor
         /// <summary>
-        /// Initialize a new instance of <see cref="ClassNode"/> for a class: a mapped one is drawn in black
-        /// with the mapped image, an unmapped one in grey.
+        /// Initialize a new instance of <see cref="ClassNode"/> for a class.
         /// </summary>
         /// <param name="definition">Class shown by the node.</param>
-        public ClassNode(ClassDefinition definition) : base(definition.Name)
-        {
-            this.Tag = definition;
-            this.Checked = definition.Check;
-            this.ImageIndex = definition.Mapped ? MAPPED_IMAGE : UNMAPPED_IMAGE;
-            this.SelectedImageIndex = this.ImageIndex;
-            this.ForeColor = definition.Mapped ? Color.Black : Color.Gray;
-        }
+        public ClassNode(ClassDefinition definition) : base(definition, definition.Mapped, UNMAPPED_IMAGE) { /* Empty */ }
         #endregion
     }
 }

@@ -1,5 +1,3 @@
-using System.Drawing;
-using System.Windows.Forms;
 using Norraren.NHDomainMapper.Core;
 
 namespace Norraren.NHDomainMapper.ExtendedNodes
@@ -7,16 +5,12 @@ namespace Norraren.NHDomainMapper.ExtendedNodes
     /// <summary>
     /// Tree node that shows a <see cref="MemberDefinition"/>, mapped or not.
     /// </summary>
-    public class MemberNode : TreeNode
+    public class MemberNode : MappableNode
     {
         #region Constants
 
         /// <summary>
-        /// Image of a mapped member.
-        /// </summary>
-        public const int MAPPED_IMAGE = 4;
-        /// <summary>
-        /// Image of an unmapped member, the one deleting its element restores.
+        /// Image of an unmapped member.
         /// </summary>
         public const int UNMAPPED_IMAGE = 6;
 
@@ -24,18 +18,10 @@ namespace Norraren.NHDomainMapper.ExtendedNodes
 
         #region Constructor
         /// <summary>
-        /// Initialize a new instance of <see cref="MemberNode"/> for a member: a mapped one is drawn in black
-        /// with the mapped image, an unmapped one in grey.
+        /// Initialize a new instance of <see cref="MemberNode"/> for a member.
         /// </summary>
         /// <param name="definition">Member shown by the node.</param>
-        public MemberNode(MemberDefinition definition) : base(definition.Name)
-        {
-            this.Tag = definition;
-            this.Checked = definition.Check;
-            this.ImageIndex = definition.Mapped ? MAPPED_IMAGE : UNMAPPED_IMAGE;
-            this.SelectedImageIndex = this.ImageIndex;
-            this.ForeColor = definition.Mapped ? Color.Black : Color.Gray;
-        }
+        public MemberNode(MemberDefinition definition) : base(definition, definition.Mapped, UNMAPPED_IMAGE) { /* Empty */ }
         #endregion
     }
 }

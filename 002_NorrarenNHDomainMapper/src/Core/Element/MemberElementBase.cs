@@ -30,21 +30,24 @@ namespace Norraren.NHDomainMapper.Core.Element
         [XmlIgnore()]
         public Type AssociatedType
         {
-            get
+            get 
             {
+                // With no member linked, null is returned instead of throwing.
                 if (AssociatedMember == null)
                     return null;
                 return AssociatedMember.Type;
             }
         }
         /// <summary>
-        /// MemberType which this element is mapped to; MemberTypes.All with no member linked.
+        /// MemberType which this element is mapped to.
         /// </summary>
         [XmlIgnore()]
         public MemberTypes AssociatedMemberType
         {
-            get
+            get 
             {
+                // MemberTypes.All is returned as the "no member linked" value, because the enum
+                // has no separate empty member.
                 if (AssociatedMember == null)
                     return MemberTypes.All;
                 return AssociatedMember.MemberType;

@@ -12,7 +12,7 @@ namespace Norraren.NHDomainMapper.Core.Element
     /// <summary>
     /// Collection.
     /// </summary>
-    public class OneToManyCollectionElement : ElementBase, ICollectionClauses, ICollectionTableColumn, ICollectionType, IOneToManyCollectionElement, IFetchingStrategy, ICascadeBehaviour, ILazyStrategy, IMemberAssociable
+    public class OneToManyCollectionElement : MemberElementBase, ICollectionClauses, ICollectionTableColumn, ICollectionType, IOneToManyCollectionElement, IFetchingStrategy, ICascadeBehaviour, ILazyStrategy, IMemberAssociable
     {
         // Fields
         private string _table;
@@ -241,40 +241,6 @@ namespace Norraren.NHDomainMapper.Core.Element
 
         #endregion
 
-        /// <summary>
-        /// MemberDefinition that this collection element is mapped to.
-        /// </summary>
-        [XmlIgnore()]
-        public MemberDefinition AssociatedMember { get; set; }
-        /// <summary>
-        /// Type of member which this collection element is mapped to.
-        /// </summary>
-        [XmlIgnore()]
-        public Type AssociatedType
-        {
-            get 
-            {
-                // With no member linked, null is returned instead of throwing.
-                if (AssociatedMember == null)
-                    return null;
-                return AssociatedMember.Type;
-            }
-        }
-        /// <summary>
-        /// MemberType which this collection element is mapped to.
-        /// </summary>
-        [XmlIgnore()]
-        public MemberTypes AssociatedMemberType
-        {
-            get 
-            {
-                // MemberTypes.All is returned as the "no member linked" value, because the enum
-                // has no separate empty member.
-                if (AssociatedMember == null)
-                    return MemberTypes.All;
-                return AssociatedMember.MemberType;
-            }
-        }
         /// <summary>
         /// Type of the items of the mapped member's collection type: the element type of an array,
         /// else its first generic argument; null when neither is known.

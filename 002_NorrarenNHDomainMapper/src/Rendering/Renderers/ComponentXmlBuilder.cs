@@ -1,4 +1,3 @@
-using Norraren.NHDomainMapper.Core;
 using Norraren.NHDomainMapper.Core.Element;
 using Norraren.NHDomainMapper.Rendering.ObjectModel;
 
@@ -22,11 +21,7 @@ namespace Norraren.NHDomainMapper.Rendering.Renderers
             Component component = new Component();
             component.Name = this.element.Name;
             component.Access = Access(this.element);
-            foreach (MemberDefinition member in this.element.AssociatedMember.Properties)
-            {
-                if (member.Mapped)
-                    new MemberRenderer(member).Render(component);
-            }
+            RenderSubMembers(component);
             clazz.Items.Add(component);
         }
     }

@@ -1,4 +1,5 @@
 using System.Reflection;
+using Norraren.NHDomainMapper.Core;
 using Norraren.NHDomainMapper.Core.Element;
 using Norraren.NHDomainMapper.Core.Interface;
 using Norraren.NHDomainMapper.Rendering.ObjectModel;
@@ -54,6 +55,18 @@ namespace Norraren.NHDomainMapper.Rendering.Renderers
             node.Name = this.element.Name;
             node.Access = Access((IMemberAssociable)this.element);
             return node;
+        }
+
+        /// <summary>
+        /// Write the mapped sub-members of the element's member into a component or composite id node.
+        /// </summary>
+        protected void RenderSubMembers(Class node)
+        {
+            foreach (MemberDefinition member in ((IMemberAssociable)this.element).AssociatedMember.Properties)
+            {
+                if (member.Mapped)
+                    new MemberRenderer(member).Render(node);
+            }
         }
     }
 }
