@@ -1,17 +1,15 @@
 using System.Windows.Forms;
 using SteepValley.Windows.Forms;
 using Norraren.NHDomainMapper.TaskBox;
-using Norraren.NHDomainMapper.Core.Interface;
 
 namespace Norraren.NHDomainMapper.Core.Element
 {
     /// <summary>
     /// Identifier of a class.
     /// </summary>
-    public class IdElement : MemberElementBase, IColumn
+    public class IdElement : ColumnElementBase
     {
         // Fields
-        private string _column;
         private string _generator;
 
         #region Constructor
@@ -40,14 +38,6 @@ namespace Norraren.NHDomainMapper.Core.Element
             panel.Controls.Add(columnTaskbox);
         }
 
-        /// <summary>
-        /// Column the identifier is mapped to.
-        /// </summary>
-        public string Column
-        {
-            get { return _column; }
-            set { _column = value; }
-        }
         /// <summary>
         /// Class of the identifier generator, for example native.
         /// </summary>

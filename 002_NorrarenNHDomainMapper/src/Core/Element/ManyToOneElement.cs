@@ -8,10 +8,9 @@ namespace Norraren.NHDomainMapper.Core.Element
     /// <summary>
     /// Many-to-one association.
     /// </summary>
-    public class ManyToOneElement : MemberElementBase, IColumn, ICascadeBehaviour
+    public class ManyToOneElement : ColumnElementBase, ICascadeBehaviour
     {
         // Fields
-        private string _column;
         private string _cascade;
 
         #region Constructor
@@ -40,15 +39,6 @@ namespace Norraren.NHDomainMapper.Core.Element
             CascadeBehaviourTaskbox cascadeTaskbox = new CascadeBehaviourTaskbox(project, this);
             panel.Controls.Add(columnTaskbox);
             panel.Controls.Add(cascadeTaskbox);
-        }
-
-        /// <summary>
-        /// Column the association is mapped to.
-        /// </summary>
-        public string Column
-        {
-            get { return _column; }
-            set { _column = value; }
         }
 
         #region ICascadeBehaviour Members

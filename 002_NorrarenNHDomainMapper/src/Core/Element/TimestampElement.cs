@@ -1,18 +1,14 @@
 using System.Windows.Forms;
 using SteepValley.Windows.Forms;
 using Norraren.NHDomainMapper.TaskBox;
-using Norraren.NHDomainMapper.Core.Interface;
 
 namespace Norraren.NHDomainMapper.Core.Element
 {
     /// <summary>
     /// Timestamp of a class, for optimistic locking.
     /// </summary>
-    public class TimestampElement : MemberElementBase, IColumn
+    public class TimestampElement : ColumnElementBase
     {
-        // Fields
-        private string _column;
-
         #region Constructor
         /// <summary>
         /// Initialize a new instance of <see cref="TimestampElement"/>. Use for XML serialization.
@@ -37,15 +33,6 @@ namespace Norraren.NHDomainMapper.Core.Element
             panel.Controls.Clear();
             ColumnTaskbox columnTaskbox = new ColumnTaskbox(project, this);
             panel.Controls.Add(columnTaskbox);
-        }
-
-        /// <summary>
-        /// Column the timestamp is mapped to.
-        /// </summary>
-        public string Column
-        {
-            get { return _column; }
-            set { _column = value; }
         }
     }
 }

@@ -1,18 +1,14 @@
 using System.Windows.Forms;
 using SteepValley.Windows.Forms;
 using Norraren.NHDomainMapper.TaskBox;
-using Norraren.NHDomainMapper.Core.Interface;
 
 namespace Norraren.NHDomainMapper.Core.Element
 {
     /// <summary>
     /// Version number of a class, for optimistic locking.
     /// </summary>
-    public class VersionElement : MemberElementBase, IColumn
+    public class VersionElement : ColumnElementBase
     {
-        // Fields
-        private string _column;
-
         #region Constructor
         /// <summary>
         /// Initialize a new instance of <see cref="VersionElement"/>. Use for XML serialization.
@@ -37,15 +33,6 @@ namespace Norraren.NHDomainMapper.Core.Element
             panel.Controls.Clear();
             ColumnTaskbox columnTaskbox = new ColumnTaskbox(project, this);
             panel.Controls.Add(columnTaskbox);
-        }
-
-        /// <summary>
-        /// Column the version is mapped to.
-        /// </summary>
-        public string Column
-        {
-            get { return _column; }
-            set { _column = value; }
         }
     }
 }
