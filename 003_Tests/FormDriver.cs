@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DomainLayerExample;
 using Norraren.NHDomainMapper.Forms;
@@ -81,6 +83,47 @@ namespace Norraren.NHDomainMapper.Tests
                 }
             }
             throw new ArgumentException(label);
+        }
+
+        /// <summary>
+        /// Run a handler whose modal windows are answered as a user would: the form's file dialogs with
+        /// a file name and Open or Save, or with Cancel when the name is null, and each message box by
+        /// closing it.
+        /// </summary>
+        /// <returns>The texts of the message boxes shown.</returns>
+        public List<string> Answer(string handler, string filename)
+        {
+            const BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+            List<string> messages = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        messages.Add((string)box.GetType().GetField("msgbox_text", hidden).GetValue(box));
+                        box.Close();
+                    }
+                    foreach (FileDialog dialog in new FileDialog[] { Field<FileDialog>("openAssemblyFileDialog"), Field<FileDialog>("saveProjectDialog") })
+                    {
+                        ComboBox name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", hidden).GetValue(dialog);
+                        // Mono's dialog deadlocks when it closes while its thumbnail thread holds this lock.
+                        object view = typeof(FileDialog).GetField("mwfFileView", hidden).GetValue(dialog);
+                        object thumbnails = view.GetType().GetField("thumbCreator", hidden).GetValue(view);
+                        object busy = thumbnails == null ? new object() : thumbnails.GetType().GetField("lockobject", hidden).GetValue(thumbnails);
+                        if (name.Visible && Monitor.TryEnter(busy))
+                        {
+                            name.Text = filename;
+                            typeof(FileDialog).GetMethod(filename == null ? "OnClickCancelButton" : "OnClickOpenSaveButton", hidden).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                            Monitor.Exit(busy);
+                        }
+                    }
+                };
+                timer.Start();
+                Call(handler);
+            }
+            return messages;
         }
 
         public void Dispose()

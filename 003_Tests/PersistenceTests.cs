@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Norraren.NHDomainMapper.Core;
 using Norraren.NHDomainMapper.Core.Element;
-using Norraren.NHDomainMapper.Persister;
 using Xunit;
 
 namespace Norraren.NHDomainMapper.Tests
@@ -13,7 +12,7 @@ namespace Norraren.NHDomainMapper.Tests
         [Fact]
         public void SavedProjectOpensAgainWithItsTreeElementsAndSchema()
         {
-            string file = Path.GetTempFileName();
+            string file = Path.GetTempFileName() + ".map";
             string preview;
             using (FormDriver driver = new FormDriver())
             {
@@ -25,10 +24,13 @@ namespace Norraren.NHDomainMapper.Tests
                 preview = MappingTests.Preview(driver);
 
                 Assert.True(driver.Form.Project.IsNew);
-                ProjectPersister.SaveAs(driver.Form.Project, file);
+                Assert.Empty(driver.Answer("saveAsMenuItem_Click", file));
                 Assert.False(driver.Form.Project.IsNew);
                 File.Delete(file);
-                // Save, once the project has a file, writes to it without asking.
+                // A cancelled Save As writes nothing, though the dialog still holds the last name. Save,
+                // once the project has a file, writes to it without asking.
+                Assert.Empty(driver.Answer("saveAsMenuItem_Click", null));
+                Assert.False(File.Exists(file));
                 driver.Call("saveMenuItem_Click");
                 Assert.True(File.Exists(file));
             }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Norraren.NHDomainMapper.Core;
@@ -23,6 +24,23 @@ namespace Norraren.NHDomainMapper.Tests
                 Assert.Equal(new[] { "Address", "Customer", "Employee", "Order", "OrderDetail", "Product", "Supplier" }, Texts(driver.Namespace.Nodes).OrderBy(t => t).ToArray());
                 Assert.Equal(new[] { "Id", "Customer", "Employee", "CreateTimespamp", "Details" }, Texts(driver.Node("Order").Nodes));
                 Assert.Same(driver.Form.Project.Assemblies[0].Namespaces[0], driver.Namespace.Tag);
+            }
+        }
+
+        [Fact]
+        public void AddAssembliesReportsAFileThatIsNoAssemblyAddsTheNextPickAndNothingOnCancel()
+        {
+            using (FormDriver driver = new FormDriver(false))
+            {
+                Assert.Single(driver.Answer("addAssembliesMenuItem_Click", Path.GetTempFileName()));
+                Assert.Empty(driver.Form.Project.Assemblies);
+
+                Assert.Empty(driver.Answer("addAssembliesMenuItem_Click", FormDriver.SamplePath));
+                Assert.Equal("DomainLayerExample", driver.Root.Nodes[0].Text);
+
+                // A cancelled dialog adds nothing, though it still holds the last pick.
+                Assert.Empty(driver.Answer("addAssembliesMenuItem_Click", null));
+                Assert.Single(driver.Form.Project.Assemblies);
             }
         }
 

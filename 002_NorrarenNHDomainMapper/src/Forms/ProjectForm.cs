@@ -1146,9 +1146,17 @@ namespace Norraren.NHDomainMapper.Forms
                     continue;
 
                 // LoadFile loads each path into the current AppDomain, where it stays loaded after
-                // the assembly is removed from the project.
-                Assembly asm = Assembly.LoadFile(filename);
-                this.Project.AddAssembly(asm, filename);
+                // the assembly is removed from the project. A file that cannot be loaded is reported
+                // and skipped, and the other files are still added.
+                try
+                {
+                    Assembly asm = Assembly.LoadFile(filename);
+                    this.Project.AddAssembly(asm, filename);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.ToString());
+                }
             }
 
             // The whole tree is rebuilt from the project, not just the new assemblies.
@@ -1245,21 +1253,31 @@ namespace Norraren.NHDomainMapper.Forms
         /// </summary>
         private void createConnectionMenuItem_Click(object sender, EventArgs e)
         {
-            // The old connection string is cleared before the UDL editor opens. The UDL file lives
-            // in the application's startup folder and is opened through the shell.
-            this.Project.Database.ConnectionString = string.Empty;
-            Process udl = Process.Start(Application.StartupPath + @"\" + UDL_FILENAME);
-            // This blocks the UI thread until the editor closes, because the file must hold the
-            // saved connection before it is read back.
-            udl.WaitForExit();
+            try
+            {
+                // The old connection string is cleared before the UDL editor opens. The UDL file lives
+                // in the application's startup folder and is opened through the shell.
+                this.Project.Database.ConnectionString = string.Empty;
+                Process udl = Process.Start(Application.StartupPath + @"\" + UDL_FILENAME);
+                // This blocks the UI thread until the editor closes, because the file must hold the
+                // saved connection before it is read back.
+                udl.WaitForExit();
 
-            string udlContent = OleDbDatabaseProvider.GetConnectionStringFromUDL(Application.StartupPath + @"\" + UDL_FILENAME);
-            OleDbDatabaseProvider oledbProvider = new OleDbDatabaseProvider(udlContent);
-            // The table list is replaced wholesale with what the OLE DB provider returns. The
-            // viewer then opens so the loaded schema can be checked.
-            Project.Database.Tables = oledbProvider.GetTables();
+                string udlContent = OleDbDatabaseProvider.GetConnectionStringFromUDL(Application.StartupPath + @"\" + UDL_FILENAME);
+                OleDbDatabaseProvider oledbProvider = new OleDbDatabaseProvider(udlContent);
+                // The table list is replaced wholesale with what the OLE DB provider returns, and the
+                // connection string it was read with is kept in the project. The viewer then opens so
+                // the loaded schema can be checked.
+                Project.Database.Tables = oledbProvider.GetTables();
+                Project.Database.ConnectionString = udlContent;
 
-            schemaViewerMenuItem_Click(sender, e);
+                schemaViewerMenuItem_Click(sender, e);
+            }
+            catch (Exception ex)
+            {
+                // A connection that cannot be read is shown in full, and the table list stays as it was.
+                MessageBox.Show(ex.ToString());
+            }
         }
 
         #endregion
