@@ -139,7 +139,7 @@ namespace Norraren.NHDomainMapper.Tests
         {
             using (FormDriver driver = new FormDriver())
             {
-                ContextMenuStrip menu = driver.Field<ContextMenuStrip>("contextMenuStrip1");
+                ContextMenuStrip menu = driver.Field<ContextMenuStrip>("contextMenuStrip");
                 System.Func<string, string[]> offered = delegate(string path)
                 {
                     driver.Tree.SelectedNode = path == null ? driver.Namespace : driver.Node(path);

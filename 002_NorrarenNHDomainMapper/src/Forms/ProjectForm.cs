@@ -44,7 +44,7 @@ namespace Norraren.NHDomainMapper.Forms
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TreeView ClassTreeView;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
         private System.Windows.Forms.ToolStripMenuItem deleteNHibernateElementToolStripMenuItem;
         private System.Windows.Forms.SplitContainer splitContainer;
@@ -76,11 +76,11 @@ namespace Norraren.NHDomainMapper.Forms
         private System.Windows.Forms.ToolStripMenuItem saveAsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem databaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem schemaViewerToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem assemblyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addAssembliesToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem optionToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem showPublicMembersToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem showProtectedMembersToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem showPrivateMembersToolStripMenuItem;
@@ -140,7 +140,7 @@ namespace Norraren.NHDomainMapper.Forms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectForm));
-            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.createClassToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.createPropertyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.createIdToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -166,7 +166,7 @@ namespace Norraren.NHDomainMapper.Forms
             this.saveAsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.assemblyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addAssembliesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.refreshAssembliesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.databaseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -180,13 +180,13 @@ namespace Norraren.NHDomainMapper.Forms
             this.fieldColumnMapperToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.createClassElementForAllClassesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showPublicMembersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showProtectedMembersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showPrivateMembersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.showOnlyCheckedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.splitTaskbox = new System.Windows.Forms.SplitContainer();
             this.CaptionTaskboxArea = new SteepValley.Windows.Forms.XPCaption();
@@ -197,7 +197,7 @@ namespace Norraren.NHDomainMapper.Forms
             this.mappingFilesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.previewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.createToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.contextMenuStrip1.SuspendLayout();
+            this.contextMenuStrip.SuspendLayout();
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
             this.splitContainer.SuspendLayout();
@@ -206,9 +206,9 @@ namespace Norraren.NHDomainMapper.Forms
             this.splitTaskbox.SuspendLayout();
             this.SuspendLayout();
             // 
-            // contextMenuStrip1
+            // contextMenuStrip
             // 
-            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.createClassToolStripMenuItem,
             this.createPropertyToolStripMenuItem,
             this.createIdToolStripMenuItem,
@@ -225,9 +225,9 @@ namespace Norraren.NHDomainMapper.Forms
             this.toolStripSeparator1,
             this.deleteAssemblyToolStripMenuItem,
             this.deleteNamespaceToolStripMenuItem});
-            this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new System.Drawing.Size(231, 324);
-            this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip_Opening);
+            this.contextMenuStrip.Name = "contextMenuStrip";
+            this.contextMenuStrip.Size = new System.Drawing.Size(231, 324);
+            this.contextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip_Opening);
             // 
             // createClassToolStripMenuItem
             // 
@@ -344,7 +344,7 @@ namespace Norraren.NHDomainMapper.Forms
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.ClassTreeView.CheckBoxes = true;
-            this.ClassTreeView.ContextMenuStrip = this.contextMenuStrip1;
+            this.ClassTreeView.ContextMenuStrip = this.contextMenuStrip;
             this.ClassTreeView.ImageIndex = 8;
             this.ClassTreeView.ImageList = this.imageList;
             this.ClassTreeView.Location = new System.Drawing.Point(14, 27);
@@ -420,11 +420,11 @@ namespace Norraren.NHDomainMapper.Forms
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
-            this.toolStripMenuItem2,
+            this.assemblyToolStripMenuItem,
             this.databaseToolStripMenuItem,
             this.wizardToolStripMenuItem,
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem1});
+            this.optionToolStripMenuItem,
+            this.helpToolStripMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(569, 24);
@@ -469,14 +469,14 @@ namespace Norraren.NHDomainMapper.Forms
             this.exitToolStripMenuItem.Text = "Exit";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // assemblyToolStripMenuItem
             // 
-            this.toolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.assemblyToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.addAssembliesToolStripMenuItem,
             this.refreshAssembliesToolStripMenuItem});
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(70, 20);
-            this.toolStripMenuItem2.Text = "Assembly";
+            this.assemblyToolStripMenuItem.Name = "assemblyToolStripMenuItem";
+            this.assemblyToolStripMenuItem.Size = new System.Drawing.Size(70, 20);
+            this.assemblyToolStripMenuItem.Text = "Assembly";
             // 
             // addAssembliesToolStripMenuItem
             // 
@@ -570,17 +570,17 @@ namespace Norraren.NHDomainMapper.Forms
             this.createClassElementForAllClassesToolStripMenuItem.Size = new System.Drawing.Size(269, 22);
             this.createClassElementForAllClassesToolStripMenuItem.Text = "Create Class Element for All Classes...";
             // 
-            // toolStripMenuItem3
+            // optionToolStripMenuItem
             // 
-            this.toolStripMenuItem3.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.optionToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.showPublicMembersToolStripMenuItem,
             this.showProtectedMembersToolStripMenuItem,
             this.showPrivateMembersToolStripMenuItem,
             this.toolStripSeparator2,
             this.showOnlyCheckedToolStripMenuItem});
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(56, 20);
-            this.toolStripMenuItem3.Text = "Option";
+            this.optionToolStripMenuItem.Name = "optionToolStripMenuItem";
+            this.optionToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
+            this.optionToolStripMenuItem.Text = "Option";
             // 
             // showPublicMembersToolStripMenuItem
             // 
@@ -620,13 +620,13 @@ namespace Norraren.NHDomainMapper.Forms
             this.showOnlyCheckedToolStripMenuItem.Text = "Show only checked";
             this.showOnlyCheckedToolStripMenuItem.Click += new System.EventHandler(this.showOnlyCheckedMenuItem_Click);
             // 
-            // toolStripMenuItem1
+            // helpToolStripMenuItem
             // 
-            this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.aboutMenuItem});
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(24, 20);
-            this.toolStripMenuItem1.Text = "?";
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(24, 20);
+            this.helpToolStripMenuItem.Text = "?";
             // 
             // aboutMenuItem
             // 
@@ -704,9 +704,9 @@ namespace Norraren.NHDomainMapper.Forms
             this.Cursor = System.Windows.Forms.Cursors.Arrow;
             this.Name = "ProjectForm";
             this.Text = "Project: {0}";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ClassForm_FormClosing);
-            this.Load += new System.EventHandler(this.ClassForm_Load);
-            this.contextMenuStrip1.ResumeLayout(false);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ProjectForm_FormClosing);
+            this.Load += new System.EventHandler(this.ProjectForm_Load);
+            this.contextMenuStrip.ResumeLayout(false);
             this.splitContainer.Panel1.ResumeLayout(false);
             this.splitContainer.Panel1.PerformLayout();
             this.splitContainer.Panel2.ResumeLayout(false);
@@ -727,7 +727,7 @@ namespace Norraren.NHDomainMapper.Forms
             InitializeComponent();
         }
 
-        private void ClassForm_Load(object sender, EventArgs e)
+        private void ProjectForm_Load(object sender, EventArgs e)
         {
             // The designer's "Project: {0}" text is only a placeholder; the real title comes from
             // the project name here.
@@ -735,7 +735,7 @@ namespace Norraren.NHDomainMapper.Forms
             BindProject();
         }
 
-        private void ClassForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ProjectForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Answering No cancels the close. Answering Yes drops the reference to the project,
             // and nothing is saved here.
@@ -859,13 +859,13 @@ namespace Norraren.NHDomainMapper.Forms
             }
             else
             {
-                contextMenuStrip1.Visible = true;
+                contextMenuStrip.Visible = true;
                 TreeNode selNode = ClassTreeView.SelectedNode;
 
                 // Every item is hidden first, then only the ones that fit the node's model type
                 // are shown. A node whose Tag matches none of the types opens with nothing
                 // visible.
-                foreach (ToolStripItem item in contextMenuStrip1.Items)
+                foreach (ToolStripItem item in contextMenuStrip.Items)
                     item.Visible = false;
 
                 if (selNode.Tag is ClassDefinition)
@@ -1305,7 +1305,7 @@ namespace Norraren.NHDomainMapper.Forms
             }
 
             // The title is set again because the loaded project replaces the one named in
-            // ClassForm_Load.
+            // ProjectForm_Load.
             this.Text = string.Format("Project: {0}", Project.Name);
 
             BindProject();
