@@ -903,7 +903,7 @@ namespace Norraren.NHDomainMapper.Forms
         private void deleteElementMenuItem_Click(object sender, EventArgs e)
         {
             TreeNode selected = ClassTreeView.SelectedNode;
-            if (selected.Tag == null || !(selected.Tag is IMappable))
+            if (!(selected.Tag is IMappable))
                 return;
 
             IMappable mappable = (IMappable)selected.Tag;
@@ -912,19 +912,15 @@ namespace Norraren.NHDomainMapper.Forms
             
             if (selected.Tag is ClassDefinition)
             {
-                // Index 8 is the tree's default ImageIndex, so a class goes back to looking like
-                // it did before it was mapped.
-                selected.SelectedImageIndex = 8;
-                selected.ImageIndex = 8;
+                // A class goes back to looking like it did before it was mapped.
+                selected.SelectedImageIndex = ClassNode.UNMAPPED_IMAGE;
+                selected.ImageIndex = ClassNode.UNMAPPED_IMAGE;
             }
             else if (selected.Tag is MemberDefinition)
             {
                 MemberDefinition member = (MemberDefinition)selected.Tag;
-                member.Mapped = false;
-                member.Element = null;
-                // Members revert to image 6, the unmapped member icon used here.
-                selected.SelectedImageIndex = 6;
-                selected.ImageIndex = 6;
+                selected.SelectedImageIndex = MemberNode.UNMAPPED_IMAGE;
+                selected.ImageIndex = MemberNode.UNMAPPED_IMAGE;
                 // Properties and child nodes are cleared because component and composite id
                 // mappings add sub-members under the member.
                 member.Properties.Clear();
@@ -1326,18 +1322,8 @@ namespace Norraren.NHDomainMapper.Forms
         {
             ProjectRenderer renderer = new ProjectRenderer(this.Project);
 
-            string renderedHbmXml;
-            using (StringWriter sw = new StringWriter())
-            {
-                // The rendered XML goes through a StringWriter only to end up as one string for
-                // the preview window.
-                sw.Write(renderer.GetXml());
-                renderedHbmXml = sw.ToString();
-                sw.Close();
-            }
-
             PreviewForm previewForm = new PreviewForm();
-            previewForm.MappingText = renderedHbmXml;
+            previewForm.MappingText = renderer.GetXml();
             previewForm.MdiParent = this.MdiParent;
             previewForm.Show();
         }
@@ -1356,7 +1342,6 @@ namespace Norraren.NHDomainMapper.Forms
                 using (StreamWriter sw = new StreamWriter(saveMappingDialog.FileName))
                 {
                     sw.Write(renderer.GetXml());
-                    sw.Close();
                 }
 
                 MessageBox.Show("NHibernate mapping file succesfully generated and saved.");
