@@ -164,7 +164,7 @@ namespace Norraren.NHDomainMapper.Core.Element
 
         #endregion
 
-        #region ICascadeBehavior Members
+        #region ICascadeBehaviour Members
         /// <summary>
         /// CascadeBehaviour of collection.
         /// </summary>
@@ -221,7 +221,7 @@ namespace Norraren.NHDomainMapper.Core.Element
 
         #endregion
 
-        #region ILazyStrategy
+        #region ILazyStrategy Members
         /// <summary>
         /// Denotes if collection should be loaded lazily, i.e.when it is first accessed.
         /// </summary>
